@@ -21,20 +21,11 @@ public class WheelAlignment_Script : MonoBehaviour
                 CorrespondingCollider.suspensionDistance + CorrespondingCollider.radius)) {
             // Change location
             temp = hit.point + CorrespondingCollider.transform.up*CorrespondingCollider.radius;
-            float temp2;
-            Vector3 temp3;
-            float temp4;
             // Only x and z take the contact-based point; the wheel keeps its current y.
-            temp3 = transform.position;
-            temp4 = temp.x;
-            temp2 = temp4;
-            temp3.x = temp2;
-            Vector3 temp5;
-            transform.position = temp5 = temp3;
-            temp2 = temp.z;
-            temp3 = transform.position;
-            temp3.z = temp2;
-            transform.position = temp3;
+            var position = transform.position;
+            position.x = temp.x;
+            position.z = temp.z;
+            transform.position = position;
         }
         else
             transform.position = origin - CorrespondingCollider.transform.up*CorrespondingCollider.suspensionDistance;
