@@ -39,11 +39,11 @@ public class CamAround : MonoBehaviour
         Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
         // Set the position of the camera on the x-z plane to:
         // distance meters behind the target
-        var temp = target.position;
-        temp -= currentRotation*Vector3.forward*distance;
-        temp.y = currentHeight;
+        var wantedPosition = target.position;
+        wantedPosition -= currentRotation*Vector3.forward*distance;
+        wantedPosition.y = currentHeight;
         // Easing by deltaTime*10 closes about a sixth of the gap per frame at 60 fps.
-        transform.position = Vector3.Lerp(transform.position, temp, Time.deltaTime*10);
+        transform.position = Vector3.Lerp(transform.position, wantedPosition, Time.deltaTime*10);
         // Always look at the target
         var pos = target.position;
         // Aim at the target's ground point, so the camera tilts down from its height.

@@ -14,17 +14,17 @@ public class WheelAlignment_Script : MonoBehaviour
         var hit = new RaycastHit();
         var origin =
             CorrespondingCollider.transform.TransformPoint(CorrespondingCollider.center);
-        Vector3 temp;
+        Vector3 wheelCentre;
         // The ray covers suspension travel plus wheel radius; a miss means the wheel hangs fully
         // extended below its collider centre.
         if (Physics.Raycast(origin, -CorrespondingCollider.transform.up, out hit,
                 CorrespondingCollider.suspensionDistance + CorrespondingCollider.radius)) {
             // Change location
-            temp = hit.point + CorrespondingCollider.transform.up*CorrespondingCollider.radius;
+            wheelCentre = hit.point + CorrespondingCollider.transform.up*CorrespondingCollider.radius;
             // Only x and z take the contact-based point; the wheel keeps its current y.
             var position = transform.position;
-            position.x = temp.x;
-            position.z = temp.z;
+            position.x = wheelCentre.x;
+            position.z = wheelCentre.z;
             transform.position = position;
         }
         else
